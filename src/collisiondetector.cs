@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Drives the bus's reaction to parking triggers and crashes: parking swaps scenery and ends the

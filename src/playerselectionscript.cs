@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 /// <summary>
 /// Bus picker: exnumber is the shown bus; bus and isSelected are static so the next scene can read
 /// the choice.
