@@ -145,10 +145,9 @@ public class collisiondetector : MonoBehaviour {
 
 
 			print ("ruk ja ");
-			// FindWithTag returns the first tagged object, not necessarily the one hit, so with
-			// two objects sharing this tag a different car may be halted.
-			GameObject.FindWithTag("lambor").GetComponent<CharterScript>().enabled=false;
-			StartCoroutine("trafficlambor");
+			// Halts the car that was hit, not the first with its tag: two cars share this tag.
+			col.collider.GetComponent<CharterScript>().enabled=false;
+			StartCoroutine("trafficlambor", col.collider.gameObject);
 
 
 		}
@@ -157,8 +156,8 @@ public class collisiondetector : MonoBehaviour {
 			
 			print ("ruk ja ");
 
-			GameObject.FindWithTag("porche").GetComponent<CharterScript>().enabled=false;
-			StartCoroutine("trafficporche");
+			col.collider.GetComponent<CharterScript>().enabled=false;
+			StartCoroutine("trafficporche", col.collider.gameObject);
 			
 		}
 		if (col.collider.tag == "porche2") {
@@ -166,8 +165,8 @@ public class collisiondetector : MonoBehaviour {
 			
 			print ("ruk ja ");
 
-			GameObject.FindWithTag("porche2").GetComponent<CharterScript>().enabled=false;
-			StartCoroutine("trafficporche2");
+			col.collider.GetComponent<CharterScript>().enabled=false;
+			StartCoroutine("trafficporche2", col.collider.gameObject);
 			
 		}
 		if (col.collider.tag == "buggati") {
@@ -175,9 +174,9 @@ public class collisiondetector : MonoBehaviour {
 			
 			print ("ruk ja ");
 
-			GameObject.FindWithTag("buggati").GetComponent<CharterScript>().enabled=false;
+			col.collider.GetComponent<CharterScript>().enabled=false;
 			// The buggati tag resumes through trafficporche3; the name differs from the tag.
-			StartCoroutine("trafficporche3");
+			StartCoroutine("trafficporche3", col.collider.gameObject);
 			
 		}
 
@@ -304,32 +303,31 @@ public class collisiondetector : MonoBehaviour {
 
 
 	/// <summary>
-	/// Each traffic coroutine re-finds its car by tag after ten seconds, so a car deactivated
-	/// meanwhile is not found.
+	/// Each traffic coroutine resumes, after ten seconds, the car that was hit and handed to it.
 	/// </summary>
-	IEnumerator trafficlambor(){
+	IEnumerator trafficlambor(GameObject car){
 			
 			yield return new WaitForSeconds(10f);	
-		GameObject.FindWithTag("lambor").GetComponent<CharterScript> ().enabled = true;
+		car.GetComponent<CharterScript> ().enabled = true;
 		}
 
-	IEnumerator trafficporche(){
+	IEnumerator trafficporche(GameObject car){
 		
 		yield return new WaitForSeconds(10f);	
-		GameObject.FindWithTag("porche").GetComponent<CharterScript> ().enabled = true;
+		car.GetComponent<CharterScript> ().enabled = true;
 	}
 
 
-	IEnumerator trafficporche2(){
+	IEnumerator trafficporche2(GameObject car){
 		
 		yield return new WaitForSeconds(10f);	
-		GameObject.FindWithTag("porche2").GetComponent<CharterScript> ().enabled = true;
+		car.GetComponent<CharterScript> ().enabled = true;
 	}
 
-	IEnumerator trafficporche3(){
+	IEnumerator trafficporche3(GameObject car){
 		
 		yield return new WaitForSeconds(10f);	
-		GameObject.FindWithTag("buggati").GetComponent<CharterScript> ().enabled = true;
+		car.GetComponent<CharterScript> ().enabled = true;
 	}
 
 	IEnumerator end(){

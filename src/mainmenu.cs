@@ -83,8 +83,9 @@ public class mainmenu : MonoBehaviour {
 			{
 						hit.collider.gameObject.GetComponent<SpriteRenderer>().color = Color.gray;
 						StartCoroutine(changecolor(hit.collider.gameObject));
-						// Called without a platform check, unlike the Escape path.
-						exitClassObject.Call ("ShowExitDialog");
+						if(Application.platform == RuntimePlatform.Android){
+							exitClassObject.Call ("ShowExitDialog");
+						}
 					
 				}
 			

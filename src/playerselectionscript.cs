@@ -167,9 +167,7 @@ public class playerselectionscript : MonoBehaviour {
 			Debug.Log(hit.collider.name);
 						if (hit.collider.gameObject == left) {
 				Debug.Log("left click" + bus + "");
-								// Left and right clicks keep exnumber between 1 and 2, so buses 3
-								// and 4 cannot be reached through these buttons.
-								if (exnumber < 2) {
+								if (exnumber < 4) {
 					 
 										exnumber++;
 								}

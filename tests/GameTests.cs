@@ -62,6 +62,15 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void ExitOffAndroidOnlyGreysTheButton () {
+		Start();
+		Application.platform = RuntimePlatform.WindowsEditor;
+		Application.LoadLevel(1);
+		Assert.DoesNotContain("ExitDialog", Run("wait 0.1", "click exit"));
+		Assert.Contains(Color.gray.ToString(), Shown("exit"));
+	}
+
+	[Fact]
 	public void PickerSelectsAnAffordableBus () {
 		Start("pref myCash 1000", "click play", "wait 0.1");
 		Assert.Contains("\"1000 $\"", Shown("totalSCore"));
@@ -69,6 +78,13 @@ public class GameTests {
 		Run("click left", "wait 0.1");
 		Active(true, "red", "bar2");
 		Active(false, "yellow", "bar1", "textLocked", "prizeObj");
+		Run("click left", "wait 0.1", "click select");
+		Assert.Contains("\"2500 $\"", Shown("prices"));
+		Active(true, "three", "bar3", "textLocked");
+		Assert.Equal(2, Application.loadedLevel);
+		Run("click left", "wait 0.1");
+		Active(true, "four", "bar4");
+		Active(false, "three", "textLocked");
 		Run("click select");
 		Assert.Equal(3, Application.loadedLevel);
 	}
@@ -102,8 +118,9 @@ public class GameTests {
 
 	[Fact]
 	public void HitTrafficCarHaltsForTenSeconds () {
-		Level("hit porche", "leave porche");
-		var car = GameObject.Find("porche").transform;
+		Level("trigger parking", "wait 0.5", "hit lamborduplicate1", "leave lamborduplicate1");
+		Assert.DoesNotContain("disabled", Shown("lambor"));
+		var car = GameObject.Find("lamborduplicate1").transform;
 		float z = car.position.z;
 		Run("wait 9.5");
 		Assert.Equal(z, car.position.z);
