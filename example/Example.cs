@@ -92,8 +92,8 @@ public static class Example {
 		return o;
 	}
 
-	static GameObject Button (string name, float x, float y = 0) {
-		var o = Make(name, x, y);
+	static GameObject Solid (string name, float x, float y = 0, float z = 0, string tag = "Untagged") {
+		var o = Make(name, x, y, z, tag);
 		o.AddComponent<Collider>();
 		return o;
 	}
@@ -107,7 +107,7 @@ public static class Example {
 		Make("Main Camera", 0, 0, -10, "MainCamera").AddComponent<Camera>();
 		var menu = Make("menu").AddComponent<mainmenu>();
 		foreach (var (name, x) in new[] { ("play", -3f), ("moreapps", -1f), ("feedback", 1f), ("exit", 3f) })
-			Button(name, x).AddComponent<SpriteRenderer>();
+			Solid(name, x).AddComponent<SpriteRenderer>();
 		menu.moreapps = GameObject.Find("moreapps");
 		menu.moreapps.AddComponent<MoreAppsButton>();
 		GameObject.Find("feedback").AddComponent<FeedbackButton>();
@@ -124,9 +124,9 @@ public static class Example {
 		Make("Main Camera", 0, 0, -10, "MainCamera").AddComponent<Camera>();
 		var picker = Make("picker").AddComponent<playerselectionscript>();
 		Wire(picker, "textLocked", "prizeObj", "busselect", "red", "yellow", "three", "four", "bar1", "bar2", "bar3", "bar4");
-		picker.left = Button("left", -3);
-		picker.right = Button("right", 3);
-		Button("select", 0, -3);
+		picker.left = Solid("left", -3);
+		picker.right = Solid("right", 3);
+		Solid("select", 0, -3);
 		picker.prices = Make("prices").AddComponent<TextMesh>();
 		picker.totalSCore = Make("totalSCore").AddComponent<TextMesh>();
 	}
@@ -151,16 +151,14 @@ public static class Example {
 		level.lifeCount = 3;
 		level.failSound = new AudioClip { name = "fail" };
 		foreach (var (name, tag, z) in new[] { ("lambor", "lambor", 20f), ("lamborduplicate1", "lambor", 30f), ("porche", "porche", 40f), ("porche2", "porche2", 50f), ("buggati", "buggati", 60f) }) {
-			var car = Make(name, 10, 0, z, tag);
-			car.AddComponent<Collider>();
-			car.AddComponent<CharterScript>().speed = 5;
+			Solid(name, 10, 0, z, tag).AddComponent<CharterScript>().speed = 5;
 		}
 		level.lamborduplicate1 = GameObject.Find("lamborduplicate1");
 		foreach (var hidden in new[] { level.finalpark, level.speeedcar, level.speeedcarduplicate, level.life2, level.lamborduplicate1 })
 			hidden.SetActive(false);
 		level.parking.AddComponent<Collider>();
 		level.finalpark.AddComponent<Collider>();
-		Button("cone", 0, 5);
-		Button("ground", 0, -1).tag = "ground";
+		Solid("cone", 0, 5);
+		Solid("ground", 0, -1, 0, "ground");
 	}
 }

@@ -12,7 +12,8 @@ public class GameTests {
 	static string Start (params string[] commands) {
 		Console.SetOut(output = new StringWriter());
 		Example.Start();
-		return output + Run(commands);
+		Run(commands);
+		return output.ToString();
 	}
 
 	static string Run (params string[] commands) {
@@ -23,10 +24,11 @@ public class GameTests {
 
 	static string Level (params string[] commands) => Start("click play", "click select", "wait 0.1") + Run(commands);
 
-	static string Shown (string name) => Run("show").Split('\n').Single(line => line.StartsWith(name + " ["));
+	static string Shown (string name, string[] scene = null) => (scene ?? Run("show").Split('\n')).Single(line => line.StartsWith(name + " ["));
 
 	static void Active (bool active, params string[] names) {
-		foreach (var name in names) Assert.Contains(active ? " active " : " inactive ", Shown(name));
+		var scene = Run("show").Split('\n');
+		foreach (var name in names) Assert.Contains(active ? " active " : " inactive ", Shown(name, scene));
 	}
 
 	[Fact]
