@@ -7,8 +7,8 @@ public static class QuadBez
 	/// </summary>
 	public static Vector3 Interp(Vector3 st, Vector3 en, Vector3 ctrl, float t)
 	{
-		float t2 = 1 - t;
-		return t2 * t2 * st + 2 * t2 * t * ctrl + t * t * en;
+		float oneMinusT = 1 - t;
+		return oneMinusT * oneMinusT * st + 2 * oneMinusT * t * ctrl + t * t * en;
 	}
 	/// <summary>
 	/// Derivative of Interp with respect to t; at t = 0 it is 2·(ctrl − st), at t = 1 it is 2·(en −
@@ -33,14 +33,14 @@ public static class QuadBez
 		const int iterations = 20;
 		for(int i=1; i<=iterations; ++i)
 		{
-			float r = (float)i / (float)iterations;
-			Vector3 xx = Interp(st, en, ctrl, r);
-			Gizmos.DrawLine(xx, prev);
-			prev = xx;
+			float r = (float)i / iterations;
+			Vector3 point = Interp(st, en, ctrl, r);
+			Gizmos.DrawLine(point, prev);
+			prev = point;
 		}
 		
 		Gizmos.color = Color.blue;
-		Vector3 ss = Interp(st, en, ctrl, t);
-		Gizmos.DrawLine(ss, ss + Velocity(st, en, ctrl, t));
+		Vector3 pointAtT = Interp(st, en, ctrl, t);
+		Gizmos.DrawLine(pointAtT, pointAtT + Velocity(st, en, ctrl, t));
 	}
 }
