@@ -41,7 +41,7 @@ public class playerselectionscript : MonoBehaviour {
 		exnumber = 1;
 		// Cash is read from PlayerPrefs "myCash"; a missing key reads as 0, so only bus 1 is
 		// unlocked.
-		totalSCore.text = string.Empty + PlayerPrefs.GetInt ("myCash").ToString() + " $";
+		totalSCore.text = PlayerPrefs.GetInt ("myCash") + " $";
 	
 	}
 	
