@@ -1,4 +1,4 @@
-// The start: does the Unity player's part on the stand-in engine. It builds scenes 1 (main menu),
+// Does the Unity player's part on the stand-in engine. It builds scenes 1 (main menu),
 // 2 (bus picker) and 3 (level) from the game's scripts, starts at scene 1 on Android and plays the
 // commands read from standard input, one a line (see README.md).
 using System;

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs, played through the example's scenes and commands.</summary>
+/// <summary>The game's features, played through the example's scenes and commands.</summary>
 public class GameTests {
 	static StringWriter output;
 
